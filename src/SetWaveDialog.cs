@@ -25,9 +25,8 @@ public class SetWaveDialog : MonoBehaviour {
 
 	string getMessage()
 	{
-		// Random.Range with integers excludes the upper bound, so val is 0 to 4 and case 5 and the
-		// empty-string fallback are never reached.
-		int val=Random.Range (0,5);
+		// Random.Range with integers excludes the upper bound, so val is 0 to 5.
+		int val=Random.Range (0,6);
 	switch(val){
 		case 0:
 			return "Your City is under attack, Save you city and be a Hero!";
