@@ -17,22 +17,23 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-		// Each frame: a pending level load, Starts, Updates, due Invokes and Destroys, then time
-		// moves on by the frame's length times the time scale.
+		// Each frame: a pending level load, Starts (also of what a Start creates), Updates, due
+		// Invokes and Destroys, then time moves on by the frame's length times the time scale.
 		public static void Frames(int count, float length)
 		{
 			for (int i = 0; i < count; i++)
 			{
 				Application.LoadPending();
 				Time.deltaTime = length * Time.timeScale;
-				var running = Object.FindObjectsOfType<MonoBehaviour>();
-				foreach (var b in running)
-					if (Runs(b) && !b.started)
-					{
-						b.started = true;
-						Send(b, "Start");
-					}
-				foreach (var b in running)
+				MonoBehaviour[] fresh;
+				while ((fresh = Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled && !b.started).ToArray()).Length > 0)
+					foreach (var b in fresh)
+						if (Runs(b))
+						{
+							b.started = true;
+							Send(b, "Start");
+						}
+				foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
 					if (Runs(b) && b.started)
 						Send(b, "Update");
 				for (int due; (due = timers.FindIndex(t => t.Key <= Time.time)) >= 0; )
