@@ -28,17 +28,9 @@ public class JobTests : Fresh
 		Assert.Equal(2, Enemies().Length);
 		Assert.Equal(2, Object.FindObjectsOfType<PoliceAI>().Length);
 		ClearWave();
-		Assert.True(SpawnerManager.LEVEL_CLEARED);
-		Assert.Equal(0f, Time.timeScale);
 		Assert.Empty(Object.FindObjectsOfType<PoliceAI>());
-		Run("click Continue");
-		Run("frames 1");
-		Assert.Equal(3, Enemies().Length);
+		ContinueIntoWaveTwoAndTopUp();
 		Assert.Equal(3, Object.FindObjectsOfType<PoliceAI>().Length);
-		Run("shoot");
-		Run("frames 1");
-		Assert.Equal(3, Enemies().Length);
-		Assert.Equal(4, SpawnerManager.ENEMIES_GENERATED);
 	}
 
 	[Fact]
@@ -47,7 +39,14 @@ public class JobTests : Fresh
 		Levels.Load(2);
 		Assert.Equal(new[] { "StaticEnemy1(Clone)", "StaticEnemy2(Clone)" }, Enemies().Select(e => e.gameObject.name));
 		ClearWave();
+		ContinueIntoWaveTwoAndTopUp();
+	}
+
+	// Wave 1 is cleared with time frozen; wave 2 opens with three enemies and refills a freed slot.
+	static void ContinueIntoWaveTwoAndTopUp()
+	{
 		Assert.True(SpawnerManager.LEVEL_CLEARED);
+		Assert.Equal(0f, Time.timeScale);
 		Run("click Continue");
 		Run("frames 1");
 		Assert.Equal(3, Enemies().Length);
