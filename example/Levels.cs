@@ -46,11 +46,10 @@ public static class Levels
 		for (int i = 1; i <= 6; i++)
 		{
 			Set(spawner, "PPoint" + i, Make("PPoint" + i, null, new Vector3(2 * i - 7, 0, -3)).transform);
-			var police = Unit("Police" + i, g => g.AddComponent<PoliceAI>());
-			var ai = police.GetComponent<PoliceAI>();
-			ai.tagname = "Enemy";
-			ai.root = police.transform;
-			Set(spawner, "Police" + i, police);
+			var police = Unit<PoliceAI>("Police" + i);
+			police.tagname = "Enemy";
+			police.root = police.transform;
+			Set(spawner, "Police" + i, police.gameObject);
 		}
 	}
 
@@ -127,20 +126,19 @@ public static class Levels
 	static GameObject Enemy(string name, string attackPoint, Vector3 attackAt)
 	{
 		Make(attackPoint, null, attackAt);
-		var enemy = Unit(name, g => g.AddComponent<EnemyAI>());
-		enemy.tag = "Enemy";
-		var ai = enemy.GetComponent<EnemyAI>();
+		var ai = Unit<EnemyAI>(name);
+		ai.gameObject.tag = "Enemy";
 		ai.AttackPointName = attackPoint;
 		ai.targetTag = "Player";
 		ai.moveSpeed = 0.1f;
-		return enemy;
+		return ai.gameObject;
 	}
 
-	// A prefab with its AI, clips, gun and muzzle flash.
-	static GameObject Unit(string name, System.Func<GameObject, MonoBehaviour> addAI)
+	// A prefab with its AI, clips, gun and muzzle flash; gives the AI.
+	static T Unit<T>(string name) where T : MonoBehaviour, new()
 	{
 		var unit = Make(name, prefabs);
-		var ai = addAI(unit);
+		var ai = unit.AddComponent<T>();
 		var animation = unit.AddComponent<Animation>();
 		for (int i = 0; i < clipFields.Length; i++)
 		{
@@ -152,7 +150,7 @@ public static class Levels
 		unit.AddComponent<CharacterController>();
 		Set(ai, "PosGo", Make("Gun", unit, new Vector3(0, 1.5f, 0.5f)).transform);
 		Set(ai, "muzleFlash", flash);
-		return unit;
+		return ai;
 	}
 
 	static GameObject Dialog(string name, GameObject canvas)
