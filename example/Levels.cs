@@ -130,7 +130,7 @@ public static class Levels
 		ai.gameObject.tag = "Enemy";
 		ai.AttackPointName = attackPoint;
 		ai.targetTag = "Player";
-		ai.moveSpeed = 0.1f;
+		ai.moveSpeed = 3;
 		return ai.gameObject;
 	}
 

@@ -90,7 +90,7 @@ void patrol () {
 						Quaternion rotation = Quaternion.LookRotation (AttackPositionTransformed - transform.position);
 						transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * dampingLook); 
 						// The returned flags feed IsGrounded on the next frame.
-						collisionFlags = character.Move(deltaPosition.normalized * moveSpeed + new Vector3(0, verticalSpeed, 0) * Time.deltaTime);
+						collisionFlags = character.Move((deltaPosition.normalized * moveSpeed + new Vector3(0, verticalSpeed, 0)) * Time.deltaTime);
 				}
 	}
 	

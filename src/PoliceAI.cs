@@ -88,9 +88,7 @@ public class PoliceAI : MonoBehaviour {
 			root.animation.Play(RunAnim.name);
 			Quaternion rotation=Quaternion.LookRotation(target - transform.position);
 			transform.rotation=Quaternion.Slerp(transform.rotation,rotation,Time.deltaTime*dampingLook);	
-		// Only the vertical term is scaled by deltaTime; the horizontal step is moveSpeed per
-		// frame, so walking speed depends on frame rate.
-		collisionFlags=character.Move(dir.normalized *moveSpeed + new Vector3(0, verticalSpeed, 0) *Time.deltaTime );
+		collisionFlags=character.Move((dir.normalized *moveSpeed + new Vector3(0, verticalSpeed, 0)) *Time.deltaTime );
 
 		}
 			

@@ -64,6 +64,11 @@ public class JobTests : Fresh
 		var walker = GameObject.Find("PatrolEnemy1(Clone)").transform;
 		var point = GameObject.Find("PatrolAttack1").transform.position;
 		var start = (walker.position - point).magnitude;
+		// It walks 3 units a second whatever the frame rate: half a second at 60 frames, then at 30.
+		Host.Frames(30, 1f / 60);
+		Assert.Equal(start - 1.5f, (walker.position - point).magnitude, 0.01f);
+		Run("frames 15");
+		Assert.Equal(start - 3, (walker.position - point).magnitude, 0.01f);
 		for (int i = 0; i < 60 && GameManager.PlayerHealth == 100; i++)
 			Run("frames 1");
 		// The three static enemies stand at their points and fire together.
