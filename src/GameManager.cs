@@ -28,7 +28,7 @@ public class GameManager : MonoBehaviour {
 		
 	// Use this for initialization
 	void Start () {
-		arrow =((Camera)Camera.main).GetComponent<RadarArrows>();
+		arrow =Camera.main.GetComponent<RadarArrows>();
 		health = GameObject.Find ("Canvas/HUD/HealthBar").GetComponent<EnergyBar>();
 		score = GameObject.Find ("Canvas/HUD/Score").GetComponent<Text>();
 		enemy = GameObject.Find ("Canvas/HUD/enemy").GetComponent<Text>();
