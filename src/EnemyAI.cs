@@ -49,7 +49,7 @@ public class EnemyAI : MonoBehaviour {
 						// whatever Bullets started at.
 						if (!Reload && !animation.IsPlaying (ReloadAnim.name)) {
 								animation.Play (AttackAnim.name);		
-								AttackPolice (50f);  //Range attack
+								Shoot (50f);  //Range attack
 						} else {
 								
 								animation [ReloadAnim.name].speed = 0.7f;
@@ -95,7 +95,7 @@ void patrol () {
 	}
 	
 	
-	void AttackPolice(float range)
+	void Shoot(float range)
 	{
 		
 		//A sound to the moment fire is triggered

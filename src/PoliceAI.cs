@@ -48,11 +48,11 @@ public class PoliceAI : MonoBehaviour {
 		}
 		else{
 			transform.LookAt(target);
-			// Reload set by AttackPolice is consumed here in one frame: the reload clip is
+			// Reload set by Shoot is consumed here in one frame: the reload clip is
 			// started, the magazine refilled to 20 and the flag cleared.
 			if(Reload==false && !root.animation.IsPlaying(ReloadAnim.name)){
 			root.animation.Play(AttackAnim.name);
-			AttackPolice(50f);
+			Shoot(50f);
 			}
 			else{
 				root.animation[ReloadAnim.name].speed=0.7f;
@@ -102,7 +102,7 @@ public class PoliceAI : MonoBehaviour {
 	float curTime;
 	public GameObject muzleFlash;
 	
-	void AttackPolice(float range){
+	void Shoot(float range){
 		if (!audio.isPlaying) {
 			audio.Play();
 		}
