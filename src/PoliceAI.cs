@@ -76,17 +76,17 @@ public class PoliceAI : MonoBehaviour {
 			verticalSpeed -= 20.0f * Time.deltaTime;
 		}
 		
-		Vector3 target=AttackPoint.position;
-		target.y=transform.position.y;
-		Vector3 dir=target - transform.position;
+		Vector3 attackPosition=AttackPoint.position;
+		attackPosition.y=transform.position.y;
+		Vector3 dir=attackPosition - transform.position;
 		if(dir.magnitude<0.5){
 			attack=true;
-			transform.LookAt(this.target);
+			transform.LookAt(target);
 		root.animation.Play(AttackAnim.name);
 		}
 		else{
 			root.animation.Play(RunAnim.name);
-			Quaternion rotation=Quaternion.LookRotation(target - transform.position);
+			Quaternion rotation=Quaternion.LookRotation(attackPosition - transform.position);
 			transform.rotation=Quaternion.Slerp(transform.rotation,rotation,Time.deltaTime*dampingLook);	
 		collisionFlags=character.Move((dir.normalized *moveSpeed + new Vector3(0, verticalSpeed, 0)) *Time.deltaTime );
 
